@@ -498,7 +498,7 @@ namespace ExcelPlus
 
 
 
-        private fgsfdgs args;
+        private SaleItemList args;
         private double doubleValue;
 
 
@@ -511,7 +511,7 @@ namespace ExcelPlus
             // Only qwetagv receives the lines; for any other top form the button does nothing.
             if (Ins.TopForm is qwetagv)
             {
-                args = new fgsfdgs();
+                args = new SaleItemList();
                 for (int i = 1;
                     i < grid2.Rows;
                     i++)

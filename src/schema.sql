@@ -1,0 +1,10 @@
+create table yhmmb(id integer primary key, ygbh text, mm text, xm text, zw text, qx blob);
+insert into yhmmb(id, xm, zw, qx) values(1, '系统管理员', '管理员', X'0101010101010101');
+create table spzlb(id integer primary key, sptm text, pp text, spmc text, dw text, ggxh text, pybm text, sj real, jj real);
+create table hyzlb(id integer primary key, bh text, mc text);
+create table dwhzb(id integer primary key, bh text, mc text);
+create table ygzlb(id integer primary key, bh text, mc text);
+create table ckzlb(id integer primary key, bh text, mc text);
+create table qtzcxmb(id integer primary key, bh text, mc text);
+create table qtsrxmb(id integer primary key, bh text, mc text);
+create table yhzhb(id integer primary key, bh text, mc text);
