@@ -11,8 +11,12 @@ using Xunit;
 //每个测试一个新数据库，经程序自己的 Program.Open 建立
 static class TestDb
 {
+    private static List<Timer> pending = new List<Timer>();
+
     public static void Open()
     {
+        pending.ForEach(timer => timer.Dispose());
+        pending.Clear();
         Program.Open(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db"));
         qwern.Id = 1;
         qwern.Authorities = qwern.TranslateToAuts(new byte[] { 1, 1, 1, 1, 1, 1, 1, 1 });
@@ -48,6 +52,15 @@ static class TestDb
         Field<Button>(owner, button).PerformClick();
     }
 
+    public static Button Button(Control parent, string text)
+    {
+        foreach (Control control in parent.Controls)
+        {
+            if (control is Button && control.Text == text) return (Button)control;
+        }
+        return null;
+    }
+
     //下一个打开的模态窗体（对话框或消息框）由 answer 应答
     public static void Answer(Action<Form> answer)
     {
@@ -67,5 +80,6 @@ static class TestDb
             }
         };
         timer.Start();
+        pending.Add(timer);
     }
 }
