@@ -39,12 +39,15 @@ static class TestDb
         Exec("insert into spzlb(sptm,pp,spmc,dw,ggxh,pybm,sj,jj) values"
             + "('6901234567890','康师傅','红烧牛肉面','袋','100g','KSFHSNRMD100G',3.5,2.8),"
             + "('6901234567891','康师傅','红烧牛肉面','袋','120g','KSFHSNRMD120G',4,3.1),"
+            + "('6901234567893','康师傅','红烧牛肉面','袋','100g','KSFHSNRMD100G',3.8,3),"
             + "('6901234567892','可口可乐','可乐','瓶','500ml','KKKLKLP500ML',3,2)");
     }
 
     public static T Field<T>(object owner, string name)
     {
-        return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        Type type = owner.GetType();
+        while (type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) type = type.BaseType;
+        return (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
     }
 
     public static void Click(object owner, string button)
