@@ -59,7 +59,6 @@ namespace ExcelPlus
         //保存后重读，新行显示编号
         public void Save()
         {
-            Validate();
             grid1.EndEdit();
             BindingContext[table].EndCurrentEdit();
             BeforeSave();
