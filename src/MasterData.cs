@@ -19,7 +19,7 @@ namespace ExcelPlus
         };
 
         private DataGridView grid1 = new DataGridView();
-        private DataTable table = new DataTable();
+        private DataTable table;
         private SQLiteDataAdapter adapter;
 
         public MasterDataForm(int index)
@@ -28,21 +28,22 @@ namespace ExcelPlus
             ClientSize = new System.Drawing.Size(700, 420);
             adapter = new SQLiteDataAdapter("select * from " + Tables[index], Stt.cmd.Connection);
             new SQLiteCommandBuilder(adapter);
-            adapter.Fill(table);
             grid1.Dock = DockStyle.Fill;
-            grid1.DataSource = table;
-            Button btn_save = new Button { Text = "保存", Dock = DockStyle.Bottom };
-            btn_save.Click += delegate { Save(); };
+            grid1.AllowUserToAddRows = false;
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 30 };
+            AddButton(buttons, "添加", delegate { table.Rows.Add(table.NewRow()); });
+            AddButton(buttons, "删除", delegate { if (grid1.CurrentRow != null) ((DataRowView)grid1.CurrentRow.DataBoundItem).Row.Delete(); });
+            AddButton(buttons, "保存", delegate { Save(); });
             Controls.Add(grid1);
-            Controls.Add(btn_save);
-            Load += delegate
-            {
-                foreach (DataGridViewColumn column in grid1.Columns)
-                {
-                    column.HeaderText = Caption(column.Name);
-                }
-                grid1.Columns["id"].ReadOnly = true;
-            };
+            Controls.Add(buttons);
+            Load += delegate { Bind(); };
+        }
+
+        private static void AddButton(Control panel, string text, EventHandler click)
+        {
+            Button button = new Button { Text = text };
+            button.Click += click;
+            panel.Controls.Add(button);
         }
 
         public DataTable Table
@@ -63,8 +64,19 @@ namespace ExcelPlus
             BindingContext[table].EndCurrentEdit();
             BeforeSave();
             adapter.Update(table);
-            table.Clear();
+            Bind();
+        }
+
+        private void Bind()
+        {
+            table = new DataTable();
             adapter.Fill(table);
+            grid1.DataSource = table;
+            foreach (DataGridViewColumn column in grid1.Columns)
+            {
+                column.HeaderText = Caption(column.Name);
+            }
+            grid1.Columns["id"].ReadOnly = true;
         }
 
         protected virtual void BeforeSave()

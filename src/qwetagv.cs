@@ -40,6 +40,7 @@ namespace ExcelPlus
             if (inputHelper == null || inputHelper.IsDisposed)
             {
                 inputHelper = new qwetx();
+                inputHelper.StartPosition = FormStartPosition.Manual;
                 inputHelper.Shown += delegate { inputHelper.fafa(); };
                 inputHelper.Show(Ins.FMain);
             }

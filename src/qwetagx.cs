@@ -29,7 +29,7 @@ namespace ExcelPlus
         public qwetagx()
         {
             Text = "导航";
-            ClientSize = new Size(640, 330);
+            ClientSize = new Size(800, 330);
             ControlBox = false;
             Controls.Add(new Label { Text = "资料查询", Left = 12, Top = 15, AutoSize = true });
             cbo_table.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -44,7 +44,7 @@ namespace ExcelPlus
             for (int i = 0; i < masterForms.Length; i++)
             {
                 Func<Form> create = masterForms[i];
-                btn_masters[i] = AddButton(qwern.Names[i], i, 60, delegate { create().ShowDialog(); });
+                btn_masters[i] = AddButton(qwern.Names[i], i, 60, delegate { using (Form form = create()) form.ShowDialog(); });
             }
             for (int i = 0; i < documents.Length; i++)
             {
@@ -58,7 +58,7 @@ namespace ExcelPlus
                 });
                 sample.Dispose();
             }
-            AddButton("权限设置", 0, 200, delegate { new qwets().ShowDialog(); });
+            AddButton("权限设置", 0, 200, delegate { using (qwets form = new qwets()) form.ShowDialog(); });
             cbo_table.SelectedIndex = 0;
             SetAuthority();
         }
@@ -104,7 +104,7 @@ namespace ExcelPlus
             short[] widths = new short[fields.Count];
             for (int i = 0; i < widths.Length; i++)
             {
-                widths[i] = 70;
+                widths[i] = 60;
             }
             lookup.ResetField(txt_lookup, fields.ConvertAll(MasterDataForm.Caption).ToArray(), widths, fields.ToArray(), Table);
         }

@@ -24,6 +24,7 @@ public class LookupTests : IDisposable
 
     public void Dispose()
     {
+        TestDb.Done();
         main.Dispose();
     }
 

@@ -28,6 +28,7 @@ public class QweryTests : System.IDisposable
 
     public void Dispose()
     {
+        TestDb.Done();
         form.Dispose();
     }
 

@@ -23,6 +23,7 @@ public class QwetsTests : IDisposable
 
     public void Dispose()
     {
+        TestDb.Done();
         main.Dispose();
     }
 

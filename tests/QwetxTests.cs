@@ -25,6 +25,7 @@ public class QwetxTests : IDisposable
 
     public void Dispose()
     {
+        TestDb.Done();
         if (helper != null) helper.Close();
         main.Dispose();
     }
@@ -78,14 +79,16 @@ public class QwetxTests : IDisposable
     }
 
     [Fact]
-    public void PriceIsThePurchasePriceOverAPurchaseDocumentAndTheSalePriceOverASaleOne()
+    public void PriceFollowsTheDocumentKindAndTheHelperReopensWhereItWasClosed()
     {
         OpenFrom("采购进货单");
         Type("6901234567890");
         Assert.Equal("进价", grid2.Cell(0, 3).Text);
         Assert.Equal("2.8", grid2.Cell(1, 3).Text);
+        helper.Location = new System.Drawing.Point(120, 80);
         helper.Close();
         OpenFrom("销售订单");
+        Assert.Equal(new System.Drawing.Point(120, 80), helper.Location);
         Type("6901234567890");
         Assert.Equal("售价", grid2.Cell(0, 3).Text);
         Assert.Equal("3.5", grid2.Cell(1, 3).Text);

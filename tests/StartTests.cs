@@ -3,12 +3,17 @@ using System.Windows.Forms;
 using ExcelPlus;
 using Xunit;
 
-public class StartTests
+public class StartTests : System.IDisposable
 {
     public StartTests()
     {
         TestDb.Open();
         TestDb.Exec("insert into yhmmb(id,xm,mm,qx) values(2,'收银员','123',X'0100000000000001')");
+    }
+
+    public void Dispose()
+    {
+        TestDb.Done();
     }
 
     private string LogIn(string password)

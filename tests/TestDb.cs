@@ -11,15 +11,20 @@ using Xunit;
 //每个测试一个新数据库，经程序自己的 Program.Open 建立
 static class TestDb
 {
-    private static List<Timer> pending = new List<Timer>();
+    private static List<IDisposable> pending = new List<IDisposable>();
 
     public static void Open()
     {
-        pending.ForEach(timer => timer.Dispose());
-        pending.Clear();
         Program.Open(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db"));
         qwern.Id = 1;
         qwern.Authorities = qwern.TranslateToAuts(new byte[] { 1, 1, 1, 1, 1, 1, 1, 1 });
+    }
+
+    //测试结束：停下没用上的应答，释放应答过的窗体
+    public static void Done()
+    {
+        pending.ForEach(item => item.Dispose());
+        pending.Clear();
     }
 
     public static void Exec(string sql)
@@ -77,6 +82,7 @@ static class TestDb
                 if (form.Modal && form.Visible && !before.Contains(form))
                 {
                     timer.Dispose();
+                    pending.Add(form);
                     answer(form);
                     return;
                 }

@@ -144,13 +144,21 @@ namespace FlexCell
         public Color BackColorFixedSel
         {
             get { return RowHeadersDefaultCellStyle.SelectionBackColor; }
-            set { RowHeadersDefaultCellStyle.SelectionBackColor = value; }
+            set
+            {
+                RowHeadersDefaultCellStyle.SelectionBackColor = value;
+                RowHeadersDefaultCellStyle.SelectionForeColor = ForeColor;
+            }
         }
 
         public Color BackColorSel
         {
             get { return DefaultCellStyle.SelectionBackColor; }
-            set { DefaultCellStyle.SelectionBackColor = value; }
+            set
+            {
+                DefaultCellStyle.SelectionBackColor = value;
+                DefaultCellStyle.SelectionForeColor = ForeColor;
+            }
         }
 
         internal void Renumber()
