@@ -17,15 +17,11 @@ namespace ExcelPlus
         public qwerqo(string name, string job)
         {
             ClientSize = new System.Drawing.Size(250, 110);
-            txt_name.SetBounds(70, 12, 165, 20);
             txt_name.Text = name;
-            txt_job.SetBounds(70, 42, 165, 20);
             txt_job.Text = job;
-            Controls.Add(new Label { Text = "姓名", Left = 12, Top = 15, AutoSize = true });
-            Controls.Add(new Label { Text = "职务", Left = 12, Top = 45, AutoSize = true });
-            Controls.Add(txt_name);
-            Controls.Add(txt_job);
-            OkCancel.Add(this, 76);
+            DialogLayout.AddField(this, "姓名", txt_name, 12);
+            DialogLayout.AddField(this, "职务", txt_job, 42);
+            DialogLayout.AddOkCancel(this, 76);
         }
 
         public string GetName()
@@ -55,7 +51,7 @@ namespace ExcelPlus
                 boxes[i] = new CheckBox { Text = qwern.Names[i], Checked = auts[i], Left = 20 + 110 * (i % 2), Top = 40 + 24 * (i / 2), AutoSize = true };
                 Controls.Add(boxes[i]);
             }
-            OkCancel.Add(this, ClientSize.Height - 34);
+            DialogLayout.AddOkCancel(this, ClientSize.Height - 34);
         }
 
         //qx：每个权限一个字节
@@ -73,10 +69,17 @@ namespace ExcelPlus
         }
     }
 
-    //对话框的确定和取消按钮
-    static class OkCancel
+    //对话框的布局：一行一个输入框，底下确定和取消
+    static class DialogLayout
     {
-        public static Button Add(Form form, int top)
+        public static void AddField(Form form, string label, Control box, int top)
+        {
+            form.Controls.Add(new Label { Text = label, Left = 12, Top = top + 3, AutoSize = true });
+            box.SetBounds(80, top, form.ClientSize.Width - 95, 20);
+            form.Controls.Add(box);
+        }
+
+        public static Button AddOkCancel(Form form, int top)
         {
             Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK };
             Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel };
@@ -110,12 +113,10 @@ namespace SttLibrary
             string[] names = { "原密码", "新密码", "确认密码" };
             for (int i = 0; i < boxes.Length; i++)
             {
-                Controls.Add(new Label { Text = names[i], Left = 12, Top = 15 + 30 * i, AutoSize = true });
-                boxes[i].SetBounds(80, 12 + 30 * i, 155, 20);
-                Controls.Add(boxes[i]);
+                DialogLayout.AddField(this, names[i], boxes[i], 12 + 30 * i);
             }
             txt_old.Enabled = oldPassword.Length > 0;
-            Button ok = OkCancel.Add(this, 105);
+            Button ok = DialogLayout.AddOkCancel(this, 105);
             ok.DialogResult = DialogResult.None;
             ok.Click += new EventHandler(btn_ok_Click);
         }

@@ -9,8 +9,6 @@ namespace ExcelPlus
     {
         private ComboBox cbo_user = new ComboBox();
         private TextBox txt_password = new TextBox();
-        private Button btn_ok = new Button();
-        private Button btn_cancel = new Button();
         private List<int> ids = new List<int>();
 
         public Login()
@@ -18,20 +16,12 @@ namespace ExcelPlus
             Text = "中银收银系统 登录";
             ClientSize = new System.Drawing.Size(260, 110);
             cbo_user.DropDownStyle = ComboBoxStyle.DropDownList;
-            cbo_user.SetBounds(80, 12, 160, 20);
-            txt_password.SetBounds(80, 42, 160, 20);
             txt_password.UseSystemPasswordChar = true;
-            btn_ok.SetBounds(84, 76, 75, 23);
-            btn_ok.Text = "确定";
+            DialogLayout.AddField(this, "操作员", cbo_user, 12);
+            DialogLayout.AddField(this, "密码", txt_password, 42);
+            Button btn_ok = DialogLayout.AddOkCancel(this, 76);
+            btn_ok.DialogResult = DialogResult.None;
             btn_ok.Click += new EventHandler(btn_ok_Click);
-            btn_cancel.SetBounds(165, 76, 75, 23);
-            btn_cancel.Text = "取消";
-            btn_cancel.DialogResult = DialogResult.Cancel;
-            Controls.Add(new Label { Text = "操作员", Left = 12, Top = 15, AutoSize = true });
-            Controls.Add(new Label { Text = "密码", Left = 12, Top = 45, AutoSize = true });
-            Controls.AddRange(new Control[] { cbo_user, txt_password, btn_ok, btn_cancel });
-            AcceptButton = btn_ok;
-            CancelButton = btn_cancel;
 
             Ins.cmd.CommandText = "select id,xm from yhmmb order by id";
             Ins.reader = Ins.cmd.ExecuteReader();

@@ -7,25 +7,12 @@ using FlexCell;
 using Xunit;
 
 //资料查询和基础资料
-public class LookupTests : IDisposable
+public class LookupTests : MainWindowTest
 {
-    private Form main;
-    private qwetagx navigation;
-
     public LookupTests()
     {
-        TestDb.Open();
         TestDb.Products();
         TestDb.Exec("insert into hyzlb(bh,mc) values('H01','张三'),('H02','李四'),('H03','张伟')");
-        main = Program.CreateMain();
-        main.Show();
-        navigation = main.MdiChildren.OfType<qwetagx>().Single();
-    }
-
-    public void Dispose()
-    {
-        TestDb.Done();
-        main.Dispose();
     }
 
     [Fact]

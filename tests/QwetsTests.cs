@@ -6,25 +6,12 @@ using FlexCell;
 using Xunit;
 
 //权限设置，从导航打开，对话框和消息框由测试应答
-public class QwetsTests : IDisposable
+public class QwetsTests : MainWindowTest
 {
-    private Form main;
-    private qwetagx navigation;
-
     public QwetsTests()
     {
-        TestDb.Open();
         TestDb.Exec("insert into yhmmb(id,xm,zw) values(2,'张三','收银员')");
         qwern.Id = 2;
-        main = Program.CreateMain();
-        main.Show();
-        navigation = main.MdiChildren.OfType<qwetagx>().Single();
-    }
-
-    public void Dispose()
-    {
-        TestDb.Done();
-        main.Dispose();
     }
 
     private void InQwets(Action<qwets, Grid> job)

@@ -7,9 +7,8 @@ using FlexCell;
 using Xunit;
 
 //快捷输入法，从单据打开
-public class QwetxTests : IDisposable
+public class QwetxTests : MainWindowTest
 {
-    private Form main;
     private qwetagv document;
     private qwetx helper;
     private Grid grid1;
@@ -17,22 +16,18 @@ public class QwetxTests : IDisposable
 
     public QwetxTests()
     {
-        TestDb.Open();
         TestDb.Products();
-        main = Program.CreateMain();
-        main.Show();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        TestDb.Done();
         if (helper != null) helper.Close();
-        main.Dispose();
+        base.Dispose();
     }
 
     private void OpenFrom(string title)
     {
-        TestDb.Button(main.MdiChildren.OfType<qwetagx>().Single(), title).PerformClick();
+        TestDb.Button(navigation, title).PerformClick();
         document = (qwetagv)Ins.TopForm;
         TestDb.Button(document, "快捷输入法").PerformClick();
         helper = Application.OpenForms.OfType<qwetx>().Single();

@@ -25,7 +25,7 @@ public class StartTests : System.IDisposable
             TestDb.Field<ComboBox>(login, "cbo_user").SelectedIndex = 1;
             TestDb.Field<TextBox>(login, "txt_password").Text = password;
             TestDb.Answer(box => { message = box.Text; box.DialogResult = DialogResult.OK; });
-            TestDb.Click(login, "btn_ok");
+            TestDb.Button(login, "确定").PerformClick();
         }
         return message;
     }

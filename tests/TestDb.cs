@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ExcelPlus;
@@ -90,5 +91,26 @@ static class TestDb
         };
         timer.Start();
         pending.Add(timer);
+    }
+}
+
+//打开主窗口和导航的测试
+public abstract class MainWindowTest : IDisposable
+{
+    protected Form main;
+    protected qwetagx navigation;
+
+    protected MainWindowTest()
+    {
+        TestDb.Open();
+        main = Program.CreateMain();
+        main.Show();
+        navigation = main.MdiChildren.OfType<qwetagx>().Single();
+    }
+
+    public virtual void Dispose()
+    {
+        TestDb.Done();
+        main.Dispose();
     }
 }

@@ -19,7 +19,6 @@ namespace FlexCell
         public class RowColChangeEventArgs : EventArgs
         {
             public int Row;
-            public int Col;
         }
         public event RowColChangeEventHandler RowColChange;
 
@@ -189,10 +188,10 @@ namespace FlexCell
         {
             base.OnCurrentCellChanged(e);
             Cell active = ActiveCell;
-            if (resizing || (active.Row == lastRow && active.Col == lastCol)) return;
+            bool moved = active.Row != lastRow || active.Col != lastCol;
             lastRow = active.Row;
             lastCol = active.Col;
-            if (RowColChange != null) RowColChange(this, new RowColChangeEventArgs { Row = lastRow, Col = lastCol });
+            if (moved && !resizing && RowColChange != null) RowColChange(this, new RowColChangeEventArgs { Row = lastRow });
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
