@@ -35,7 +35,7 @@ namespace ExcelPlus
         }
 
         //只开一个快捷输入法，在主窗口之上
-        public static qwetx OpenInputHelper()
+        private static void OpenInputHelper()
         {
             if (inputHelper == null || inputHelper.IsDisposed)
             {
@@ -45,7 +45,6 @@ namespace ExcelPlus
                 inputHelper.Show(Ins.FMain);
             }
             inputHelper.Activate();
-            return inputHelper;
         }
 
         public void InputHelper(SaleItemList list)
