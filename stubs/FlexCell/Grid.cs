@@ -39,10 +39,11 @@ namespace FlexCell
             get { return RowCount + 1; }
             set
             {
+                int added = RowCount;
                 resizing = true;
                 RowCount = Math.Max(value - 1, 0);
                 resizing = false;
-                Renumber();
+                Renumber(added);
             }
         }
 
@@ -104,7 +105,7 @@ namespace FlexCell
         public bool DisplayRowNumber
         {
             get { return displayRowNumber; }
-            set { displayRowNumber = value; Renumber(); }
+            set { displayRowNumber = value; Renumber(0); }
         }
 
         public new BorderStyleEnum BorderStyle
@@ -160,9 +161,10 @@ namespace FlexCell
             }
         }
 
-        internal void Renumber()
+        // Numbers the row headers from row index first on, so adding rows touches only the new ones.
+        internal void Renumber(int first)
         {
-            for (int i = 0; i < RowCount; i++)
+            for (int i = first; i < RowCount; i++)
             {
                 base.Rows[i].HeaderCell.Value = displayRowNumber ? (i + 1).ToString() : null;
             }
@@ -322,7 +324,7 @@ namespace FlexCell
             {
                 ((DataGridView)grid).Rows.RemoveAt(r - 1);
             }
-            grid.Renumber();
+            grid.Renumber(Math.Max(row1 - 1, 0));
         }
     }
 }
