@@ -1,6 +1,5 @@
 using System;
 using System.Data.SQLite;
-using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using FlexCell;

@@ -7,6 +7,9 @@ namespace ExcelPlus
     //单据：快捷输入法交来的行和合计
     public class qwetagv : Form
     {
+        //采购单据在前，快捷输入法对它们用进价
+        public static readonly string[] Titles = { "采购订单", "采购进货单", "采购退货单", "零售单", "销售订单", "销售出货单", "销售退货单" };
+
         private static qwetx inputHelper;
         private Grid grid1 = new Grid();
         private Label lbl_total = new Label();
@@ -14,9 +17,9 @@ namespace ExcelPlus
         private double xsje;
         private double cbje;
 
-        public qwetagv(string title)
+        public qwetagv(int index)
         {
-            Text = title;
+            Text = Titles[index];
             ClientSize = new System.Drawing.Size(560, 360);
             string[] headNames = { "编号", "品名", "单价", "数量", "金额" };
             grid1.Cols = headNames.Length + 1;
@@ -86,13 +89,13 @@ namespace ExcelPlus
     }
 
     //采购单据，快捷输入法用进价
-    public class qwerql : qwetagv { public qwerql() : base("采购订单") { } }
-    public class qwerqx : qwetagv { public qwerqx() : base("采购进货单") { } }
-    public class qwerqc : qwetagv { public qwerqc() : base("采购退货单") { } }
+    public class qwerql : qwetagv { public qwerql() : base(0) { } }
+    public class qwerqx : qwetagv { public qwerqx() : base(1) { } }
+    public class qwerqc : qwetagv { public qwerqc() : base(2) { } }
 
     //销售单据，快捷输入法用售价
-    public class qwerqk : qwetagv { public qwerqk() : base("零售单") { } }
-    public class qwetm : qwetagv { public qwetm() : base("销售订单") { } }
-    public class qwetn : qwetagv { public qwetn() : base("销售出货单") { } }
-    public class qwetagq : qwetagv { public qwetagq() : base("销售退货单") { } }
+    public class qwerqk : qwetagv { public qwerqk() : base(3) { } }
+    public class qwetm : qwetagv { public qwetm() : base(4) { } }
+    public class qwetn : qwetagv { public qwetn() : base(5) { } }
+    public class qwetagq : qwetagv { public qwetagq() : base(6) { } }
 }

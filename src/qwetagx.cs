@@ -49,14 +49,12 @@ namespace ExcelPlus
             for (int i = 0; i < documents.Length; i++)
             {
                 Func<Form> create = documents[i];
-                Form sample = create();
-                AddButton(sample.Text, i, 130, delegate
+                AddButton(qwetagv.Titles[i], i, 130, delegate
                 {
                     Form document = create();
                     document.MdiParent = Ins.FMain;
                     document.Show();
                 });
-                sample.Dispose();
             }
             AddButton("权限设置", 0, 200, delegate { using (qwets form = new qwets()) form.ShowDialog(); });
             cbo_table.SelectedIndex = 0;
