@@ -41,6 +41,7 @@ namespace ExcelPlus
             {
                 components.Dispose();
             }
+            Ins.MsgFilter.MouseDown -= new qweri.LeftButtonDown(mf_MouseDown);
             base.Dispose(disposing);
         }
 
@@ -282,6 +283,7 @@ namespace ExcelPlus
             if (fNew != null)
             {
                 (fNew as Form).ShowDialog();
+                (fNew as Form).Dispose();
             }
         }
 
@@ -409,8 +411,8 @@ namespace ExcelPlus
             }
             if (selectedItems.Count == 0)
             {
-                if (grid1.ActiveCell.Row > 0)
-                    selectedItems.Add(int.Parse(grid1.Cell(grid1.ActiveCell.Row, 2).Text));
+                if (grid1.ActiveCell.Row > 0 && int.TryParse(grid1.Cell(grid1.ActiveCell.Row, 2).Text, out j))
+                    selectedItems.Add(j);
             }
         }
         public void PerformClick()

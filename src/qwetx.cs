@@ -161,10 +161,12 @@ namespace ExcelPlus
             System.Threading.Thread.Sleep(50);
 
 
-            // The first digit's own TextChanged call falls through to the 50 ms check and raises
-            // count from 0 to 1, so count is still 1 here only if no further keystroke came within
-            // 50 ms. Otherwise the faster typing has already searched.
-            if (count == 1)
+            // Each keystroke less than 50 ms after the one before it, the first digit's own too,
+            // returns from txt_key_TextChanged without a search and raises count, so this waits
+            // until typing pauses and searches the final text. A 13-digit barcode sets count back
+            // to 0, as it has been looked up already.
+            while ((DateTime.Now - lastKeyPressTime).TotalMilliseconds < 50) { System.Threading.Thread.Sleep(10); }
+            if (count > 0)
             {
                 if (timer == null) { timer = new deg(OnTimer); }
                 degWait = timer;
@@ -228,6 +230,7 @@ namespace ExcelPlus
                     grid2.Refresh();
                 }
                 Stt.reader.Close();
+                count = 0;
                 return;//都找到啦
             }
 

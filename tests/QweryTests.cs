@@ -71,6 +71,9 @@ public class QweryTests : System.IDisposable
         grid.Range(3, 0, 3, 0).SelectCells();
         lookup.PerformClick();
         Assert.Equal(new[] { int.Parse(grid.Cell(3, 2).Text) }, chosen.ToArray());
+        grid.Cell(3, 2).Text = "";
+        lookup.PerformClick();
+        Assert.Single(chosen);
     }
 
     [Fact]

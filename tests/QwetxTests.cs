@@ -73,6 +73,26 @@ public class QwetxTests : MainWindowTest
         Assert.Equal(new[] { "KSFHSNRMD120G" }, Column(grid2, 2));
     }
 
+    //快速输入：间隔不到 50 毫秒的按键在停顿后一起搜索，条码已经找过
+    [Fact]
+    public void KeysTypedWithin50msAreSearchedWhenTypingPauses()
+    {
+        OpenFrom("零售单");
+        Type("1");
+        Type("10");
+        Wait();
+        Assert.Equal(new[] { "100g" }, Column(grid1, 4));
+        Type("6");
+        Type("6901234567892");
+        Wait();
+        Assert.Equal(new[] { "可乐" }, Column(grid1, 2));
+    }
+
+    private static void Wait()
+    {
+        for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+    }
+
     [Fact]
     public void PriceFollowsTheDocumentKindAndTheHelperReopensWhereItWasClosed()
     {
