@@ -44,7 +44,7 @@ namespace ExcelPlus
             {
                 inputHelper = new qwetx();
                 inputHelper.StartPosition = FormStartPosition.Manual;
-                inputHelper.Shown += delegate { inputHelper.fafa(); };
+                inputHelper.Shown += delegate { inputHelper.SetColors(); };
                 inputHelper.Show(Ins.FMain);
             }
             inputHelper.Activate();

@@ -118,7 +118,7 @@ namespace ExcelPlus
         }
 
         //设置颜色
-        public void fafa()
+        public void SetColors()
         {
             // Theme changes can arrive after the window has closed.
             if (grid1.IsDisposed) { return; }
