@@ -157,7 +157,6 @@ namespace ExcelPlus
 
         private void ThreadJob(object obj)
         {
-            deg timer = null;
             System.Threading.Thread.Sleep(50);
 
 
@@ -168,8 +167,7 @@ namespace ExcelPlus
             while ((DateTime.Now - lastKeyPressTime).TotalMilliseconds < 50) { System.Threading.Thread.Sleep(10); }
             if (count > 0)
             {
-                if (timer == null) { timer = new deg(OnTimer); }
-                degWait = timer;
+                degWait = new deg(OnTimer);
                 // OnTimer fills grids and uses the shared command, so it is marshalled onto the UI
                 // thread. This worker runs on a pool thread.
                 Invoke(degWait);
@@ -266,7 +264,7 @@ namespace ExcelPlus
 
 
 
-            int col = 1;
+            int row = 1;
             while (Stt.reader.Read())
             {
                 result = "";
@@ -286,9 +284,9 @@ namespace ExcelPlus
                     for (int i = 0; i < headNames1.Length; i++)
                     {
 
-                        grid1.Cell(col, i + 1).Text = Convert.ToString(Stt.reader.GetValue(i));
+                        grid1.Cell(row, i + 1).Text = Convert.ToString(Stt.reader.GetValue(i));
                     }
-                    col++;
+                    row++;
                 }
             }
             Stt.reader.Close();
