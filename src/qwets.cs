@@ -109,8 +109,7 @@ namespace ExcelPlus
                 Ins.cmd.ExecuteNonQuery();
 
                 Ins.cmd.CommandText = "select last_insert_rowid()";
-                object obj = Ins.cmd.ExecuteScalar();
-                grid1.Cell(grid1.Rows - 1, 1).Text = Convert.ToInt32(obj).ToString();
+                grid1.Cell(grid1.Rows - 1, 1).Text = Convert.ToInt32(Ins.cmd.ExecuteScalar()).ToString();
                 grid1.Cell(grid1.Rows - 1, 3).Text = null;
             }
         }
@@ -161,10 +160,8 @@ namespace ExcelPlus
                 {
                     return;
                 }
-                string no = grid1.Cell(grid1.ActiveCell.Row, 1).Text;
-
                 Ins.cmd.CommandText = "delete from yhmmb where id = @sn";
-                Ins.cmd.Parameters.AddWithValue("@sn", Convert.ToInt32(no));
+                Ins.cmd.Parameters.AddWithValue("@sn", id);
                 if (Ins.cmd.ExecuteNonQuery() > 0)
                 {
                     grid1.Locked = false;
@@ -183,7 +180,7 @@ namespace ExcelPlus
                 Ins.cmd.CommandText = "select qx from yhmmb where id = @sn";
                 Ins.cmd.Parameters.AddWithValue("@sn", Convert.ToInt32(id));
                 Ins.reader = Ins.cmd.ExecuteReader();
-                object obj; ;
+                object obj;
                 byte[] buffer = null;
                 if (Ins.reader.Read())
                 {
@@ -194,8 +191,7 @@ namespace ExcelPlus
                     }
                 }
                 Ins.reader.Close();
-                qweta form;
-                form = new qweta(buffer, grid1.Cell(grid1.ActiveCell.Row, 4).Text, grid1.Cell(grid1.ActiveCell.Row, 5).Text);
+                qweta form = new qweta(buffer, grid1.Cell(grid1.ActiveCell.Row, 4).Text, grid1.Cell(grid1.ActiveCell.Row, 5).Text);
                 if (DialogResult.OK == form.ShowDialog())
                 {
                     buffer = form.Buffer;
